@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class BulletBehavior : MonoBehaviour
 {
+    private Camera mainCam;
+
     private void Start()
     {
         // One impulse-like push along the ship's facing at spawn; the bullet then coasts.

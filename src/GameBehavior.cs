@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class GameBehavior : MonoBehaviour
 {
+    public float asteroidSpeed;
+    public GameObject asteroids;
+    private Camera mainCam;
+    private Rigidbody2D rb;
+
     public GameBehavior()
     {
         asteroidSpeed = 0.5f;

@@ -3,6 +3,12 @@ using UnityEngine;
 
 public partial class PlayerBehavior : NetworkBehaviour
 {
+    public float accelerationSpeed;
+    public float rotateSpeed;
+    public GameObject bullet;
+    private Rigidbody2D rb;
+    private Camera mainCam;
+
     public PlayerBehavior()
     {
         accelerationSpeed = 2f;
