@@ -28,8 +28,7 @@ public partial class GameBehavior : MonoBehaviour
         rb = GameObject.Find("Asteroid").GetComponent<Rigidbody2D>();
         // Each component is drawn independently in [-5, 5), so the speed varies up to about 7.07.
         rb.velocity = RandomVector(-5, 5);
-        // Logs a second random draw, not the velocity that was applied.
-        Debug.Log(RandomVector(-5, 5));
+        Debug.Log(rb.velocity);
     }
 
     public void CheckPosition()

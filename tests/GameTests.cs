@@ -56,7 +56,7 @@ public class GameTests
         Console.SetOut(stdout);
         var body = GameObject.Find("Asteroid").GetComponent<Rigidbody2D>();
         Assert.NotEqual(0, body.velocity.x);
-        Assert.NotEmpty(log.ToString());
+        Assert.Equal(body.velocity + Environment.NewLine, log.ToString());
         body.velocity = default;
         Of("Asteroid").position = new Vector2(-10.8f, 7.1f);
         Example.Play(0, 0, false, 1);
