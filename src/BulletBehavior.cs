@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class BulletBehavior : MonoBehaviour
+public class BulletBehavior : MonoBehaviour
 {
     private Camera mainCam;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class GameBehavior : MonoBehaviour
+public class GameBehavior : MonoBehaviour
 {
     public float asteroidSpeed;
     public GameObject asteroids;

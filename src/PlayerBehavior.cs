@@ -1,7 +1,7 @@
 using Mirror;
 using UnityEngine;
 
-public partial class PlayerBehavior : NetworkBehaviour
+public class PlayerBehavior : NetworkBehaviour
 {
     public float accelerationSpeed;
     public float rotateSpeed;
